@@ -31,12 +31,12 @@ namespace List_Verify_Jeet
         {
             // The reader must already hold a record. Items are added in column order, so a
             // selected index is the column position.
-            int reccount = CSVData.CurrentRecord.Count();
+            int reccount = CSVData.Context.Record.Count();
             if (reccount > 0)
             {
                 for (int i = 0; i <= reccount - 1; i++)
                 {
-                    cmbEmail.Items.Add(CSVData.CurrentRecord[i]);
+                    cmbEmail.Items.Add(CSVData.Context.Record[i]);
                 }
             }
 
@@ -54,6 +54,7 @@ namespace List_Verify_Jeet
             if (cmbEmail.SelectedIndex >= 0)
             {
                 this.EmailColumn = cmbEmail.SelectedIndex;
+                GotDone = true;
                 this.Close();
             }
             else
@@ -61,10 +62,6 @@ namespace List_Verify_Jeet
                 MessageBox.Show("Please select a column for emails", "Email column missing", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 cmbEmail.Focus();
             }
-
-            // Set after either branch, including when no column was chosen and the form stays
-            // open.
-            GotDone = true;
         }
     }
 }
