@@ -41,6 +41,7 @@ namespace List_Verify_Jeet
             _emailsCSV = null;
             _header = null;
             btnClean.Enabled = btnSave.Enabled = false;
+            lblProgress.Text = lblResult.Text = "";
 
             if (path.EndsWith(".csv", StringComparison.OrdinalIgnoreCase))
             {

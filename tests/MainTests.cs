@@ -115,6 +115,19 @@ namespace List_Verify_Jeet.Tests
         }
 
         [Fact]
+        public void AddCsvList_WithoutHeader_KeepsTheFirstRow()
+        {
+            Find<CheckBox>(_main, "chkHeader").Checked = false;
+            AddCsv(Write("list.csv", "Ann,ann@x.com\nBob,bob@y.com\n"), choose =>
+            {
+                Find<ComboBox>(choose, "cmbEmail").SelectedIndex = 1;
+                Click(Find<PictureBox>(choose, "picSave"));
+            });
+
+            Assert.EndsWith("list.csv : 2 rows", Find<Label>(_main, "lblFile").Text);
+        }
+
+        [Fact]
         public void AddCsvList_SaveWithNothingChosenKeepsTheDialogOpen_AndClosingItLoadsNoList()
         {
             bool stayedOpen = false;

@@ -53,7 +53,7 @@ namespace ComponentPro.Net
                 {
                     if (!client.ConnectAsync(host, SmtpPort).Wait(TIMEOUT_MS)) return ValidationLevel.Domain;
                 }
-                catch (AggregateException)
+                catch (Exception e) when (e is AggregateException || e is SocketException)
                 {
                     return ValidationLevel.Domain;
                 }
