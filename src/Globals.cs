@@ -117,7 +117,7 @@ namespace List_Verify_Jeet
 	        {
                 // Reverses Escape only when the value starts and ends with a quote, e.g. "a""b"
                 // gives a"b. Any other value is returned untouched.
-                if (s.StartsWith(QUOTE) && s.EndsWith(QUOTE))
+                if (s.Length > 1 && s.StartsWith(QUOTE) && s.EndsWith(QUOTE))
 		        {
 			        s = s.Substring(1, s.Length - 2);
 			

@@ -307,8 +307,7 @@ namespace List_Verify_Jeet
                                 break;
                         }
 
-                        if (Updated != null) Updated("verify", emails[x], curSerial, total);
-                        curSerial++;
+                        if (Updated != null) Updated("verify", emails[x], Interlocked.Increment(ref curSerial) - 1, total);
                     }
                     );
 
@@ -458,8 +457,7 @@ namespace List_Verify_Jeet
                                 break;
                         }
 
-                        if (Updated != null) Updated("verify", emails[x][EmailCol], curSerial, total);
-                        curSerial++;
+                        if (Updated != null) Updated("verify", emails[x][EmailCol], Interlocked.Increment(ref curSerial) - 1, total);
                     }
                     catch (Exception)
                     {
