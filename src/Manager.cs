@@ -59,19 +59,19 @@ namespace List_Verify_Jeet
 
             public bool IsValidEmail(string strIn)
             {
-                bool invalid = true;
+                bool valid = true;
 
-                if ((invalid) && (strIn.Length < 5)) invalid = false;
-                if ((invalid) && (!strIn.Contains(@"."))) invalid = false;
-                if ((invalid) && (!strIn.Contains(@"@"))) invalid = false;
-                if (invalid)
+                if ((valid) && (strIn.Length < 5)) valid = false;
+                if ((valid) && (!strIn.Contains(@"."))) valid = false;
+                if ((valid) && (!strIn.Contains(@"@"))) valid = false;
+                if (valid)
                 {
-                    string[] tlds = strIn.Split(new char[] { '@' });
-                    if (tlds.Length > 1) { if (tlds[1].Length < 2)  invalid = false; }
-                    else invalid = false;
+                    string[] parts = strIn.Split(new char[] { '@' });
+                    if (parts.Length > 1) { if (parts[1].Length < 2)  valid = false; }
+                    else valid = false;
                 }
 
-                return invalid;
+                return valid;
             }
 
             /// <summary>
