@@ -86,8 +86,8 @@ namespace List_Verify_Jeet
             // "2K", and 999,999 gives "1000K" rather than "1M". Negative numbers fall into the
             // first branch and are returned unchanged.
             if (num < 1000) return num.ToString();
-            else if (num >= 1000000) return Math.Round((decimal)num / (decimal)1000000).ToString() + "M";
-            else if (num >= 1000) return Math.Round((decimal)num / (decimal)1000).ToString() + "K";
+            else if (num >= 1000000) return Math.Round((decimal)num / 1000000).ToString() + "M";
+            else if (num >= 1000) return Math.Round((decimal)num / 1000).ToString() + "K";
             else return num.ToString();
         }
 
