@@ -160,8 +160,7 @@ namespace List_Verify_Jeet
             public void Clean()
             {
                 // Returns at once. Results are ready only once Done is true or Finished has fired.
-                Thread Th1 = new Thread(new ThreadStart(CleanEmailsThreaded));
-                Th1.Start();
+                new Thread(CleanEmailsThreaded).Start();
             }
 
             public List<string> CleanDuplicatesText(List<string> emails)
